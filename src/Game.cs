@@ -300,7 +300,7 @@ namespace Console_Adventure
 			if (doSleep)
 			{
 				Thread.Sleep(3000);
-				Thread.Sleep((int)(media.currentMedia.duration * 1000) - 3000);
+				Thread.Sleep(Math.Max(0, (int)(media.currentMedia.duration * 1000) - 3000));
 			}
 			return 0;
 		}

@@ -32,11 +32,13 @@ namespace Console_Adventure
 
 		static int Count(string text, string part) => text.Split(part).Length - 1;
 
-		static string[] PageOf(Game game)
+		static Scene SceneOf(Game game)
 		{
 			FieldInfo field = typeof(Game).GetField("myScene", BindingFlags.NonPublic | BindingFlags.Instance);
-			return ((Scene)field.GetValue(game)).myText;
+			return (Scene)field.GetValue(game);
 		}
+
+		static string[] PageOf(Game game) => SceneOf(game).myText;
 
 		static string[] Page(int pageNumber)
 		{
@@ -106,6 +108,13 @@ namespace Console_Adventure
 			Assert.True(clock.ElapsedMilliseconds >= 4000);
 			Assert.Contains(Path.Combine("music", "musicBox.mp3"), error.ToString());
 			Assert.Equal(2, Count(output, "コマンド："));
+
+			// 3秒より短い曲を待つ [sound …,t] でも落ちずに次へ進む
+			Game game = Play("40\n", out _);
+			SceneOf(game).myText = new[] { "[sound short.mp3,t]", "[goto 40]" };
+			Assert.Equal(0, game.RunGame());
+			Assert.Contains(Path.Combine("music", "short.mp3"), error.ToString());
+			Assert.Equal(Page(40), PageOf(game));
 		}
 
 		[Fact]
