@@ -316,7 +316,7 @@ namespace Console_Adventure
 				Console.Write("現在の音量：{0}　これでOK？ [ \"yes\" / 音量を入力(0-100) ]　：" , soundVolume);
 
 				WindowsMediaPlayer media = new WindowsMediaPlayerClass();
-				media.URL = $@"music\{"soundTest.mp3"}";
+				media.URL = @"music\soundTest.mp3";
 				media.settings.volume = soundVolume;
 				media.controls.play();
 				
