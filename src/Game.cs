@@ -209,12 +209,12 @@ namespace Console_Adventure
 		{
 			int cPoint1 = myScene.myText[i].IndexOf(",");
 			int cPoint2 = myScene.myText[i].IndexOf(",",cPoint1 + 1);
-			int oBPoint = myScene.myText[i].IndexOf("]");
+			int CBPoint = myScene.myText[i].IndexOf("]");
 
 			int pointNumberLength = cPoint1 - 7;
 			string pointOrder = myScene.myText[i].Substring(7, pointNumberLength);
 			int getValueTrue = int.Parse(myScene.myText[i].Substring(cPoint1 + 1, cPoint2 - (cPoint1 + 1)));
-			int getValueFalse = int.Parse(myScene.myText[i].Substring(cPoint2 + 1, oBPoint - (cPoint2 + 1)));
+			int getValueFalse = int.Parse(myScene.myText[i].Substring(cPoint2 + 1, CBPoint - (cPoint2 + 1)));
 			uint getFlag = (uint)1 << int.Parse(pointOrder);
 
 
@@ -242,10 +242,10 @@ namespace Console_Adventure
 		/// </summary>
 		private int Command()
 		{
-			bool deemError = false;//エラーを検出したか
-			while (!deemError)
+			bool deemFin = false;//コマンドを終えたか
+			while (!deemFin)
 			{
-				deemError = true;
+				deemFin = true;
 				Console.Write("コマンド：");
 				string inputString = Console.ReadLine();
 
@@ -255,7 +255,7 @@ namespace Console_Adventure
 					int errorCode = myScene.GeneratePage(commandValue);
 					if (errorCode != 0) {
 						Console.WriteLine("エラー。指定ページに到達できません。CODE：" + errorCode);
-						deemError = false;
+						deemFin = false;
 						continue;
 					}
 				}
@@ -267,7 +267,7 @@ namespace Console_Adventure
 					if (inputString == "soundvolume") { return SoundVolumeSet(); }
 					if (inputString == "soundtest") { return PlayMusic("musicBox.mp3", true); }
 
-					deemError = false;
+					deemFin = false;
 					continue;
 				}
 				
@@ -340,22 +340,21 @@ namespace Console_Adventure
 		/// </summary>
 		private int WriteNameCommand(int i)
 		{
-			int find = 0;
-			find = myScene.myText[i].IndexOf("]");
-			int number = int.Parse(myScene.myText[i].Substring(12, find - 12));
-			myScene.myText[i] = myScene.myText[i].Remove(0, find + 1);
+			int CBPoint = myScene.myText[i].IndexOf("]");
+			int number = int.Parse(myScene.myText[i].Substring(12, CBPoint - 12));
+			myScene.myText[i] = myScene.myText[i].Remove(0, CBPoint + 1);
 			string userInput = "";
 
-			for (bool stillFalse = false; !stillFalse;)//禁止された名前ならループ
+			for (bool nameAllowed = false; !nameAllowed;)//禁止された名前ならループ
 			{
 				Console.Write(myScene.myText[i]);
 				userInput = Console.ReadLine();
-				stillFalse = true;
+				nameAllowed = true;
 				for (int j = 0; j < myScene.forbiddenNameList.Length; j++)
 				{
 					if (userInput == myScene.forbiddenNameList[j])
 					{
-						stillFalse = false;
+						nameAllowed = false;
 						break;
 					}
 				}
