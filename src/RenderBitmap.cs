@@ -31,7 +31,7 @@ namespace Console_Adventure
 						int G = (cTable[j].G * i + cTable[k].G * (rList.Length - i)) / rList.Length;
 						int B = (cTable[j].B * i + cTable[k].B * (rList.Length - i)) / rList.Length;
 						int iScore = (cValue.R - R) * (cValue.R - R) + (cValue.G - G) * (cValue.G - G) + (cValue.B - B) * (cValue.B - B);
-						if (1 < i && i < 4 && iScore > 50000)
+						if (1 < i && i < rList.Length && iScore > 50000)
 						{
 							continue;
 						}
