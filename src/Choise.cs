@@ -56,7 +56,7 @@ namespace Console_Adventure
 		/// <summary>
 		/// ユーザーの入力を受け取り、表示する
 		/// </summary>
-		/// <returns>ユーザーが選んだ選択肢の界隈</returns>
+		/// <returns>ユーザーが選んだ選択肢の番号</returns>
 		private int GetUserInput()
 		{
 			while (true)
